@@ -578,6 +578,7 @@ namespace WebQueryApp
 							obj.Interested);
 						Console.WriteLine("Black List: {0}",
 							obj.BlackList);
+						obj.Interested = false;
 					}
 				}
 			}
