@@ -25,15 +25,36 @@ namespace WebQueryApp.Tests
 			}
 		}
 
-		[Fact]
-		public void ListsFiltersScreensAndBlacklists()
+		/// <summary>
+		/// Shows the main window, loaded with a prepared StockQuery, in a working folder, and
+		/// closes it after the test unless the test did.
+		/// </summary>
+		private static void WithMainWindow(Action<StockQuery, stockScreenForm, Dialogs> test)
 		{
 			using (new Workplace())
-			using (Dialogs dialogs = new Dialogs().Message())
+			using (Dialogs dialogs = new Dialogs())
 			{
 				StockQuery sq = Market.Prepared();
 				stockScreenForm form = new stockScreenForm(sq);
 				form.Show();
+				try
+				{
+					test(sq, form, dialogs);
+				}
+				finally
+				{
+					if (!form.IsDisposed)
+						form.Close();
+				}
+			}
+		}
+
+		[Fact]
+		public void ListsFiltersScreensAndBlacklists()
+		{
+			WithMainWindow((sq, form, dialogs) =>
+			{
+				dialogs.Message();
 				Assert.Equal(new[] {"IRON", "BOLT", "CRSP", "ABC"}, Market.Tickers(form.listBox1.Items));
 
 				form.listBox1.SelectedIndex = 2;
@@ -82,99 +103,79 @@ namespace WebQueryApp.Tests
 				Assert.Equal("5,12,3.5,1,5", File.ReadAllText("Fundamental.txt").Trim());
 				Assert.Equal("ABC", File.ReadAllText("BlackList.txt").Trim());
 				Assert.Equal("", File.ReadAllText("WatchList.txt"));
-			}
+			});
 		}
 
 		[Fact]
 		public void WatchlistAddsRemovesAndAlerts()
 		{
-			using (new Workplace())
-			using (Dialogs dialogs = new Dialogs())
+			WithMainWindow((sq, form, dialogs) =>
 			{
-				StockQuery sq = Market.Prepared();
-				stockScreenForm form = new stockScreenForm(sq);
-				form.Show();
-				try
+				dialogs.Then("AddToWatchFrm", Dialogs.Fill("okButton", "tickerBox", "NEWT", "buyPriceBox", "5", "sellPriceBox", "9"));
+				Dialogs.Click(form, "AddToWatchlist");
+				Stock newt = Market.Find(sq, "NEWT");
+				Assert.Equal("", newt.CoName);
+				Assert.Equal(new object[] {5.0, 9.0, true, true, true},
+					new object[] {newt.BuyPrice, newt.SellPrice, newt.WatchFlag, newt.BuyAlert, newt.SellAlert});
+
+				// A listed ticker comes fixed into the dialog from the ticker's context menu.
+				form.listBox1.SelectedIndex = 3;
+				string shown = null;
+				dialogs.Then("AddToWatchFrm", f =>
 				{
-					dialogs.Then("AddToWatchFrm", Dialogs.Fill("okButton", "tickerBox", "NEWT", "buyPriceBox", "5", "sellPriceBox", "9"));
-					Dialogs.Click(form, "AddToWatchlist");
-					Stock newt = Market.Find(sq, "NEWT");
-					Assert.Equal("", newt.CoName);
-					Assert.Equal(new object[] {5.0, 9.0, true, true, true},
-						new object[] {newt.BuyPrice, newt.SellPrice, newt.WatchFlag, newt.BuyAlert, newt.SellAlert});
+					TextBox ticker = Find<TextBox>(f, "tickerBox");
+					shown = ticker.Text + (ticker.ReadOnly ? " fixed" : "");
+					Dialogs.Fill("okButton", "buyPriceBox", "45", "sellPriceBox", "100")(f);
+				});
+				ClickMenu(form.listBox1.ContextMenuStrip, "Add to Watchlist");
+				Assert.Equal("ABC fixed", shown);
 
-					// A listed ticker comes fixed into the dialog from the ticker's context menu.
-					form.listBox1.SelectedIndex = 3;
-					string shown = null;
-					dialogs.Then("AddToWatchFrm", f =>
-					{
-						TextBox ticker = Find<TextBox>(f, "tickerBox");
-						shown = ticker.Text + (ticker.ReadOnly ? " fixed" : "");
-						Dialogs.Fill("okButton", "buyPriceBox", "45", "sellPriceBox", "100")(f);
-					});
-					ClickMenu(form.listBox1.ContextMenuStrip, "Add to Watchlist");
-					Assert.Equal("ABC fixed", shown);
+				// An empty ticker adds nothing; a bad price keeps the dialog open until Cancel.
+				dialogs.Then("AddToWatchFrm", Dialogs.Fill("okButton", "tickerBox", ""));
+				Dialogs.Click(form, "AddToWatchlist");
+				Assert.True(sq.noAdd);
+				dialogs.Then("AddToWatchFrm", Dialogs.Fill("okButton", "tickerBox", "XX", "buyPriceBox", "cheap"))
+					.Message().Then("AddToWatchFrm", f => Dialogs.Click(f, "cancelButton"));
+				Dialogs.Click(form, "AddToWatchlist");
+				Assert.True(dialogs.Done);
+				Assert.Equal(new[] {"NEWT", "ABC"}, Market.Tickers(sq.watchListArr));
+				Assert.Equal(new[] {"ABC", "NEWT"}, Market.Tickers(form.watchListBox.Items));
 
-					// An empty ticker adds nothing; a bad price keeps the dialog open until Cancel.
-					dialogs.Then("AddToWatchFrm", Dialogs.Fill("okButton", "tickerBox", ""));
-					Dialogs.Click(form, "AddToWatchlist");
-					Assert.True(sq.noAdd);
-					dialogs.Then("AddToWatchFrm", Dialogs.Fill("okButton", "tickerBox", "XX", "buyPriceBox", "cheap"))
-						.Message().Then("AddToWatchFrm", f => Dialogs.Click(f, "cancelButton"));
-					Dialogs.Click(form, "AddToWatchlist");
-					Assert.True(dialogs.Done);
-					Assert.Equal(new[] {"NEWT", "ABC"}, Market.Tickers(sq.watchListArr));
-					Assert.Equal(new[] {"ABC", "NEWT"}, Market.Tickers(form.watchListBox.Items));
+				// ABC trades at 40, under its buy price of 45.
+				dialogs.Message();
+				Find<Button>(form, "Screen").PerformClick();
+				Assert.Equal("Abacus Brands Corp has reached the buy price of 45", dialogs.Messages[1]);
+				TickerInfo abc = (TickerInfo)sq.TickerInfoArray[3];
+				Assert.Equal(new[] {false, true, false, true},
+					new[] {abc.BuyAlert, abc.SellAlert, Market.Find(sq, "ABC").BuyAlert, Market.Find(sq, "ABC").SellAlert});
 
-					// ABC trades at 40, under its buy price of 45.
-					dialogs.Message();
-					Find<Button>(form, "Screen").PerformClick();
-					Assert.Equal("Abacus Brands Corp has reached the buy price of 45", dialogs.Messages[1]);
-					TickerInfo abc = (TickerInfo)sq.TickerInfoArray[3];
-					Assert.Equal(new[] {false, true, false, true},
-						new[] {abc.BuyAlert, abc.SellAlert, Market.Find(sq, "ABC").BuyAlert, Market.Find(sq, "ABC").SellAlert});
+				form.watchListBox.SelectedItem = "NEWT";
+				ClickMenu(form.watchListBox.ContextMenuStrip, "Remove from Watchlist");
+				Assert.Equal(new[] {"ABC"}, Market.Tickers(form.watchListBox.Items));
+				Assert.False(newt.WatchFlag);
+				Assert.Equal(0, newt.BuyPrice);
 
-					form.watchListBox.SelectedItem = "NEWT";
-					ClickMenu(form.watchListBox.ContextMenuStrip, "Remove from Watchlist");
-					Assert.Equal(new[] {"ABC"}, Market.Tickers(form.watchListBox.Items));
-					Assert.False(newt.WatchFlag);
-					Assert.Equal(0, newt.BuyPrice);
-				}
-				finally
-				{
-					form.Close();
-				}
+				form.Close();
 				Assert.Equal("ABC,Abacus Brands Corp,45,100", File.ReadAllText("WatchList.txt").Trim());
-			}
+			});
 		}
 
 		[Fact]
 		public void SettingsChangeTheRefreshInterval()
 		{
-			using (new Workplace())
-			using (Dialogs dialogs = new Dialogs())
+			WithMainWindow((sq, form, dialogs) =>
 			{
-				StockQuery sq = Market.Prepared();
-				stockScreenForm form = new stockScreenForm(sq);
-				form.Show();
-				try
-				{
-					ToolStripItem settings = form.MainMenuStrip.Items[1];
-					dialogs.Then("SettingsFrm", Dialogs.Fill("okButton", "refreshIntervalBox", "0"));
-					settings.PerformClick();
-					Assert.Equal(3600, sq.refreshInterval);
+				ToolStripItem settings = form.MainMenuStrip.Items[1];
+				dialogs.Then("SettingsFrm", Dialogs.Fill("okButton", "refreshIntervalBox", "0"));
+				settings.PerformClick();
+				Assert.Equal(3600, sq.refreshInterval);
 
-					dialogs.Then("SettingsFrm", Dialogs.Fill("okButton", "refreshIntervalBox", "soon")).Message()
-						.Then("SettingsFrm", Dialogs.Fill("okButton", "refreshIntervalBox", "10"));
-					settings.PerformClick();
-					Assert.Equal(new[] {"Invalid data. Enter a numerical value."}, dialogs.Messages.ToArray());
-					Assert.Equal(10, sq.refreshInterval);
-				}
-				finally
-				{
-					form.Close();
-				}
-			}
+				dialogs.Then("SettingsFrm", Dialogs.Fill("okButton", "refreshIntervalBox", "soon")).Message()
+					.Then("SettingsFrm", Dialogs.Fill("okButton", "refreshIntervalBox", "10"));
+				settings.PerformClick();
+				Assert.Equal(new[] {"Invalid data. Enter a numerical value."}, dialogs.Messages.ToArray());
+				Assert.Equal(10, sq.refreshInterval);
+			});
 		}
 
 		[Fact]
@@ -182,12 +183,9 @@ namespace WebQueryApp.Tests
 		{
 			string path = Environment.GetEnvironmentVariable("PATH");
 			Environment.SetEnvironmentVariable("PATH", Workplace.Stubs + Path.PathSeparator + path);
-			using (new Workplace())
+			try
 			{
-				StockQuery sq = Market.Prepared();
-				stockScreenForm form = new stockScreenForm(sq);
-				form.Show();
-				try
+				WithMainWindow((sq, form, dialogs) =>
 				{
 					form.listBox1.SelectedIndex = 1;
 					typeof(Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
@@ -197,12 +195,11 @@ namespace WebQueryApp.Tests
 					Thread.Sleep(200);
 					Assert.Equal("http://www.smartmoney.com/quote/BOLT/?story=keyStatistics",
 						File.ReadAllText("iexplore.log").Trim());
-				}
-				finally
-				{
-					form.Close();
-					Environment.SetEnvironmentVariable("PATH", path);
-				}
+				});
+			}
+			finally
+			{
+				Environment.SetEnvironmentVariable("PATH", path);
 			}
 		}
 	}
