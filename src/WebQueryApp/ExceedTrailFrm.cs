@@ -7,7 +7,7 @@ namespace WebQueryApp
 	public class ExceedTrailFrm : Reminder
 	{
 		public ExceedTrailFrm(StockQuery stq)
-			: base(stq, "The trial period of StockScreener has ended.")
+			: base("The trial period of StockScreener has ended.")
 		{
 		}
 	}

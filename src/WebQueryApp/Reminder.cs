@@ -14,12 +14,12 @@ namespace WebQueryApp
 		private System.Windows.Forms.Button okButton;
 
 		public Reminder(StockQuery stq)
-			: this(stq, "This is a trial version of StockScreener. You have " + stq.totalTries +
+			: this("This is a trial version of StockScreener. You have " + stq.totalTries +
 				" starts left.")
 		{
 		}
 
-		protected Reminder(StockQuery stq, string message)
+		protected Reminder(string message)
 		{
 			InitializeComponent(message);
 		}
