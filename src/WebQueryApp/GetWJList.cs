@@ -26,6 +26,17 @@ namespace WebQueryApp
 			set{mySymbol = value;}
 		}
 
+		// Two pairs with the same ticker are the same stock, as with Stock.
+		public override bool Equals(object obj)
+		{
+			symCo s2 = obj as symCo;
+			return s2 != null && mySymbol == s2.mySymbol;
+		}
+
+		public override int GetHashCode()
+		{
+			return mySymbol.GetHashCode();
+		}
 	}
 
 	public class GetWJList
@@ -86,6 +97,8 @@ namespace WebQueryApp
 					break;
 
 				endIndex = sURLContent.IndexOf(sel1, nextIndex);
+				if (endIndex < 0)
+					break;
 
 				sIndex = nextIndex + skeyLength;
 				charCount = endIndex - sIndex;

@@ -22,8 +22,10 @@ namespace WebQueryApp.Tests
 		[Fact]
 		public void WSSymbolListReadsBothListsAndSkipsTheBlacklist()
 		{
-			using (new Workplace())
+			using (Workplace market = new Workplace())
 			{
+				// A page that links to a ticker twice lists it once.
+				File.AppendAllText(Path.Combine(market.Dir, "market.csv"), "IRON,Ironclad Steel,active,33.00,1.70,10.0,13.0,2.20,11.00,1.2,1.4\n");
 				StockQuery sq = new StockQuery();
 				sq.blackListArr = new ArrayList {"DYNA"};
 				Assert.Equal(new[] {"ABC=Abacus Brands Corp", "CRSP=Crisp Foods & Co", "FRGL=Frugal Stores",
