@@ -352,13 +352,15 @@ namespace WebQueryApp
 			try 
 				{
 				// Open the stream using a StreamReader for easy access.
-				Stream monPage = wClient.OpenRead(urlPath);
+				using (Stream monPage = wClient.OpenRead(urlPath))
+				{
 				StreamReader readPage = new StreamReader(monPage);
 				string strResponse = readPage.ReadToEnd();
 
 				monPage.Close();
 				readPage.Close();
 				return strResponse;
+				}
 			}
 			catch (System.Threading.ThreadAbortException e)
 			{
@@ -367,6 +369,9 @@ namespace WebQueryApp
 			catch(System.Exception e)
 			{
 				Console.WriteLine("An error occurred: '{0}'", e);
+				// The third failure goes to the caller.
+				if (trycnt == 3)
+					throw;
 				System.Threading.Thread.Sleep(5000);
 				Console.WriteLine("Wake up:{0}",trycnt++);
 			}

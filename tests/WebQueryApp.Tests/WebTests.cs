@@ -1,6 +1,7 @@
 using System.Collections;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Threading;
 using WebQueryApp;
 using Xunit;
@@ -58,6 +59,20 @@ namespace WebQueryApp.Tests
 				Assert.True(gone.noFundamentals);
 				Assert.False(gone.Interested);
 				Assert.Equal(new[] {"GONE"}, Market.Tickers(sq.blackLstThread));
+
+				// A page that keeps failing is given up after the third try, and its error is thrown.
+				WebException error = null;
+				Thread fetch = new Thread(() =>
+				{
+					try { sq.captureUrl("http://online.wsj.com/mdc/public/page/gone.html"); }
+					catch (WebException e) { error = e; }
+				});
+				fetch.Start();
+				bool ended = fetch.Join(30000);
+				if (!ended)
+					fetch.Abort();
+				Assert.True(ended);
+				Assert.NotNull(error);
 			}
 		}
 
