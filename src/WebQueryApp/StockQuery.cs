@@ -99,6 +99,8 @@ namespace WebQueryApp
 			GetSymbols(stkQry);
 			if (!stkQry.canceled)
 			{
+				// WatchList.txt is emptied only here: the main window writes it again as it closes.
+				stkQry.watchStream = File.CreateText("WatchList.txt");
 				Application.Run(new stockScreenForm(stkQry));
 			}
 		}
@@ -173,8 +175,6 @@ namespace WebQueryApp
 			{
 				sq.watchListArr = new ArrayList();
 			}
-			
-			sq.watchStream = File.CreateText(watchListPath);
 
 
 			string inputPath = "StockSymbols.txt";
@@ -252,6 +252,8 @@ namespace WebQueryApp
 			catch (Exception e) 
 			{
 				Console.WriteLine("The process failed: {0}", e.ToString());
+				MessageBox.Show("The process failed: " + e.Message);
+				sq.canceled = true;
 			}
 		}
 

@@ -88,9 +88,9 @@ namespace WebQueryApp.Tests
 				StockQuery sq = new StockQuery();
 
 				StockQuery.GetSymbols(sq);
-				sq.watchStream.Close();
 
 				Assert.False(sq.canceled);
+				Assert.Equal(new[] {"IRON,Ironclad Steel,30,50"}, File.ReadAllLines("WatchList.txt"));
 				Assert.Equal(new[] {"IRON", "ABC", "OLD", "CRSP", "DYNA", "FRGL", "BOLT", "EXPN", "GLDN", "GONE"},
 					sq.symbolArr.Cast<Stock>().Select(s => s.TickerSymbol).ToArray());
 				Assert.Equal(new[] {"ABC,Abacus Brands Corp", "OLD,Old Company", "CRSP,Crisp Foods & Co",
