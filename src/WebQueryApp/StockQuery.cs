@@ -267,7 +267,7 @@ namespace WebQueryApp
 			for(iptr = 0; iptr < buySellLst.Count; iptr++)
 			{
 				sq1 = (symCo)buySellLst[iptr];
-				if (symbolArrCpy.BinarySearch(sq1.TickerSymbol) < 0)
+				if (symbolArrCpy.IndexOf(sq1.TickerSymbol) < 0)
 				{
 					jptr = symList.Add(new Stock(sq1.TickerSymbol,sq1.CoName));
 					tmp = (Stock)symList[jptr];

@@ -107,6 +107,14 @@ namespace WebQueryApp.Tests
 				Assert.Equal(new[] {"OLD", "GONE"},
 					sq.symbolArr.Cast<Stock>().Where(s => s.noFundamentals).Select(s => s.TickerSymbol).ToArray());
 				Assert.DoesNotContain(sq.symbolArr.Cast<Stock>(), s => !s.noFundamentals && s.SharePrice == 0);
+
+				// With no StockSymbols.txt, watched tickers out of order are still known when listed.
+				File.Delete("StockSymbols.txt");
+				File.WriteAllLines("WatchList.txt", new[] {"IRON,Ironclad Steel,30,50", "ABC,Abacus Brands Corp,45,100"});
+				sq = new StockQuery();
+				StockQuery.GetSymbols(sq);
+				Assert.Equal(new[] {"IRON", "ABC", "CRSP", "DYNA", "FRGL", "BOLT", "EXPN", "GLDN", "GONE"},
+					sq.symbolArr.Cast<Stock>().Select(s => s.TickerSymbol).ToArray());
 			}
 		}
 
