@@ -712,7 +712,7 @@ namespace WebQueryApp
 					contractor = ltIdx - gtIdx - 1;
 					tmpStr = qString.Substring(gtIdx+1,contractor);
 				}
-				if(tmpStr != null)
+				if(ltIdx > 0)
 					if(validateData(ref tmpStr))
 						symArr.PriceChange = Convert.ToDouble(tmpStr,
 							System.Globalization.CultureInfo.InvariantCulture.NumberFormat);
@@ -762,7 +762,7 @@ namespace WebQueryApp
 											string sTmp = getFundmtlData(qString,foundToken);
 											if (sTmp != null)
 												tmpStr = sTmp;
-											if(validateData(ref tmpStr))
+											if(sTmp != null && validateData(ref tmpStr))
 											{
 												symArr.PEProForma = symArr.SharePrice / 
 													Convert.ToDouble(tmpStr,
@@ -1092,11 +1092,11 @@ namespace WebQueryApp
 		
 		public void RemoveSymbol(ArrayList SymbolArr, string Symbol)
 		{
-			int symLen = symbolArr.Count;
-			Stock obj = (Stock)symbolArr[0];
+			int symLen = SymbolArr.Count;
+			Stock obj = (Stock)SymbolArr[0];
 			for (int ir=0; ir<symLen && obj!=null; ir++)
 			{
-				obj = (Stock)symbolArr[ir];
+				obj = (Stock)SymbolArr[ir];
 				if (obj.TickerSymbol == Symbol)
 				{
 					obj.BlackList = true;
