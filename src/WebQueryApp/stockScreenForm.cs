@@ -248,7 +248,10 @@ namespace WebQueryApp
             // The previous refresh worker is aborted before the limits are copied into sq and
             // Process runs, so the worker is not reading sq while it is rebuilt.
             if (refreshWorker != null && refreshWorker.IsAlive)
+            {
                 refreshWorker.Abort();	
+                refreshWorker.Join();
+            }
         	   
             sq.returnOnAsstLmt = _usi.ReturnOnAsstLmt;      
             sq.peLmt = _usi.PELmt;
@@ -595,12 +598,15 @@ namespace WebQueryApp
           
           if (stock != null)
           {
-            // Unlike the button path, this adds the ticker to _watchList before the dialog and
-            // without a duplicate check.
-            _watchList.Add(stock.TickerSymbol);
-            watchListBox.ClearSelected();
+            // As on the button path, the ticker goes into _watchList after the dialog, once it is
+            // in sq.watchListArr, and only when it is not already there.
             AddToWatchFrm adwFrm = new AddToWatchFrm(stock, sq);
             adwFrm.ShowDialog();
+            if (sq.watchListArr.IndexOf(stock.TickerSymbol) >= 0 && _watchList.IndexOf(stock.TickerSymbol) < 0)
+            {
+             _watchList.Add(stock.TickerSymbol);
+             watchListBox.ClearSelected();
+            }
           }
         }
 
@@ -649,6 +655,8 @@ namespace WebQueryApp
           int i;
           string ts;
           ts = (string)watchListBox.SelectedItem;
+          if (ts == null)
+           return;
             
           Stock stock = new Stock (ts, "");
       	  i = sq.symbolArr.IndexOf(stock);

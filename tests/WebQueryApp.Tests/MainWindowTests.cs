@@ -25,6 +25,12 @@ namespace WebQueryApp.Tests
 			}
 		}
 
+		private static void DoubleClick(Control control)
+		{
+			typeof(Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
+				.Invoke(control, new object[] {EventArgs.Empty});
+		}
+
 		/// <summary>
 		/// Shows the main window, loaded with a prepared StockQuery, in a working folder, and
 		/// closes it after the test unless the test did.
@@ -129,6 +135,12 @@ namespace WebQueryApp.Tests
 				});
 				ClickMenu(form.listBox1.ContextMenuStrip, "Add to Watchlist");
 				Assert.Equal("ABC fixed", shown);
+				// The menu again on ABC, and on BOLT, each cancelled, shows no ticker more.
+				dialogs.Then("AddToWatchFrm", f => Dialogs.Click(f, "cancelButton"));
+				ClickMenu(form.listBox1.ContextMenuStrip, "Add to Watchlist");
+				form.listBox1.SelectedIndex = 1;
+				dialogs.Then("AddToWatchFrm", f => Dialogs.Click(f, "cancelButton"));
+				ClickMenu(form.listBox1.ContextMenuStrip, "Add to Watchlist");
 
 				// An empty ticker adds nothing; a bad price keeps the dialog open until Cancel.
 				dialogs.Then("AddToWatchFrm", Dialogs.Fill("okButton", "tickerBox", ""));
@@ -154,6 +166,10 @@ namespace WebQueryApp.Tests
 				Assert.Equal(new[] {"ABC"}, Market.Tickers(form.watchListBox.Items));
 				Assert.False(newt.WatchFlag);
 				Assert.Equal(0, newt.BuyPrice);
+				// A double-click with no watched ticker selected opens nothing.
+				form.watchListBox.ClearSelected();
+				DoubleClick(form.watchListBox);
+				Assert.True(dialogs.Done);
 
 				form.Close();
 				Assert.Equal("ABC,Abacus Brands Corp,45,100", File.ReadAllText("WatchList.txt").Trim());
@@ -188,8 +204,7 @@ namespace WebQueryApp.Tests
 				WithMainWindow((sq, form, dialogs) =>
 				{
 					form.listBox1.SelectedIndex = 1;
-					typeof(Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
-						.Invoke(form.listBox1, new object[] {EventArgs.Empty});
+					DoubleClick(form.listBox1);
 					for (int i = 0; i < 100 && !File.Exists("iexplore.log"); i++)
 						Thread.Sleep(100);
 					Thread.Sleep(200);
