@@ -107,8 +107,8 @@ namespace WebQueryApp
 
 		public static void GetSymbols(StockQuery sq)
 		{
-			string wsjMostActive = "http://online.wsj.com/mdc/public/page/2_3022-mfgppl-moneyflow.html";
-			string wsjMoneyFlow = "http://online.wsj.com/mdc/public/page/2_3021-activcomp-actives.html";
+			string wsjMoneyFlow = "http://online.wsj.com/mdc/public/page/2_3022-mfgppl-moneyflow.html";
+			string wsjMostActive = "http://online.wsj.com/mdc/public/page/2_3021-activcomp-actives.html";
 			string blacklistPath = "BlackList.txt";
 			string watchListPath = "WatchList.txt";
 			string fundamentalPath = "Fundamental.txt";
@@ -229,13 +229,13 @@ namespace WebQueryApp
 
 
 			ArrayList sqmostActive = new ArrayList();
-			GetWJList wjmostActive = new GetWJList(sqmostActive,wsjMoneyFlow, sq);
+			GetWJList wjmostActive = new GetWJList(sqmostActive,wsjMostActive, sq);
 			wjmostActive.WSSymbolList();
 			sq.processWSJList(sq.symbolArr, true, sqmostActive, sq, symbolArrCpy, sw);
 			sq.blackLstThread = new ArrayList();
 			sqmostActive.Clear();
 			symbolArrCpy.Sort();
-			GetWJList wjmoneyFlow = new GetWJList(sqmostActive,wsjMostActive, sq);
+			GetWJList wjmoneyFlow = new GetWJList(sqmostActive,wsjMoneyFlow, sq);
 			wjmoneyFlow.WSSymbolList();
 			sq.processWSJList(sq.symbolArr, false, sqmostActive, sq, symbolArrCpy, sw);
 			sq.totSymbols = sq.symbolArr.Count;
