@@ -80,7 +80,7 @@ namespace WebQueryApp
 			int skeyLength = 7;
 			string myCoName, mySymbol;
 			int charCount = 0, sIndex = 0;
-			char sel1 = '"', gtkar = '>', ltkar = '<';
+			char quote = '"', gtkar = '>', ltkar = '<';
 			string pattern = "&amp;";
 			// Length of "&amp;".
 			int pattLength = 5;
@@ -96,7 +96,7 @@ namespace WebQueryApp
 				if (nextIndex <= 0)
 					break;
 
-				endIndex = sURLContent.IndexOf(sel1, nextIndex);
+				endIndex = sURLContent.IndexOf(quote, nextIndex);
 				if (endIndex < 0)
 					break;
 

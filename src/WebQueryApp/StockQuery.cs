@@ -260,27 +260,27 @@ namespace WebQueryApp
 		public void processWSJList( ArrayList symList, bool mostActive, ArrayList buySellLst,
 			StockQuery sq, ArrayList symbolArrCpy, StreamWriter sw)
 		{
-			symCo sq1;
+			symCo sCo;
 			Stock tmp;
 			int iptr, jptr;
 			
 			for(iptr = 0; iptr < buySellLst.Count; iptr++)
 			{
-				sq1 = (symCo)buySellLst[iptr];
-				if (symbolArrCpy.IndexOf(sq1.TickerSymbol) < 0)
+				sCo = (symCo)buySellLst[iptr];
+				if (symbolArrCpy.IndexOf(sCo.TickerSymbol) < 0)
 				{
-					jptr = symList.Add(new Stock(sq1.TickerSymbol,sq1.CoName));
+					jptr = symList.Add(new Stock(sCo.TickerSymbol,sCo.CoName));
 					tmp = (Stock)symList[jptr];
 					if (mostActive)
 						tmp.mostActive = true;
 					else
 						tmp.buyOnWeak = true;
-					symbolArrCpy.Add(sq1.TickerSymbol);
-					sw.WriteLine(sq1.TickerSymbol + "," + sq1.CoName);
+					symbolArrCpy.Add(sCo.TickerSymbol);
+					sw.WriteLine(sCo.TickerSymbol + "," + sCo.CoName);
 				}
 				else
 				{
-					Stock tmp1 = new Stock(sq1.TickerSymbol,sq1.CoName);
+					Stock tmp1 = new Stock(sCo.TickerSymbol,sCo.CoName);
 					int idex = symList.IndexOf(tmp1);
 					if (idex >= 0)
 					{
@@ -297,7 +297,7 @@ namespace WebQueryApp
 		{
 			StockQuery sq = (StockQuery)sqObj;
 			int totalInterested=0;
-			int symbolCnt, screenSymbols=0;
+			int symbolCnt, skippedSymbols=0;
 
 			symbolCnt = sq.symbolArr.Count;
 			try 
@@ -315,8 +315,8 @@ namespace WebQueryApp
 						}
 					}
 				}
-				screenSymbols = sq.screenFundamentals(sq.symbolArr, sq.totSymbols, sq.firstTime);
-				totalInterested = sq.totSymbols - screenSymbols;
+				skippedSymbols = sq.screenFundamentals(sq.symbolArr, sq.totSymbols, sq.firstTime);
+				totalInterested = sq.totSymbols - skippedSymbols;
 				sq.symbolArr.Sort();
 				sq.firstTime = false;
 				string lookStk = totalInterested + "Stocks to Look At:\r\n"; 
@@ -668,7 +668,7 @@ namespace WebQueryApp
 			return skipped;
 		}
 
-		private int captureFundamentals(string qString, Stock symArr, StreamWriter blw)
+		private int captureFundamentals(string qString, Stock symbolObject, StreamWriter blw)
 		{
 			string tmpStr;
 			int foundToken = 0, symLen = 0;
@@ -680,18 +680,18 @@ namespace WebQueryApp
 				tmpStr = getSharePrice(qString,foundToken);
 				if(tmpStr != null)
 					if(validateData(ref tmpStr))
-						symArr.SharePrice = Convert.ToDouble(tmpStr,
+						symbolObject.SharePrice = Convert.ToDouble(tmpStr,
 							System.Globalization.CultureInfo.InvariantCulture.NumberFormat);
 			}
 			else
 			{
 				if(blw != null)
 				{
-					blw.WriteLine(symArr.TickerSymbol);
+					blw.WriteLine(symbolObject.TickerSymbol);
 				}
 				else
 				{
-					this.blackLstThread.Add(symArr.TickerSymbol);
+					this.blackLstThread.Add(symbolObject.TickerSymbol);
 				}
 				
 				return foundToken;
@@ -699,7 +699,7 @@ namespace WebQueryApp
 
 			string percentChg = "'PercentChange')\"><span class=";
 			int bndLen = 31;
-			int contractor = 0;
+			int charCount = 0;
 			int pcIdx, gtIdx;
 			pcIdx = qString.IndexOf(percentChg,foundToken);
 			gtIdx = qString.IndexOf('>', (pcIdx+bndLen));
@@ -709,23 +709,23 @@ namespace WebQueryApp
 				int ltIdx = qString.IndexOf("%<",gtIdx);
 				if(ltIdx > 0)
 				{
-					contractor = ltIdx - gtIdx - 1;
-					tmpStr = qString.Substring(gtIdx+1,contractor);
+					charCount = ltIdx - gtIdx - 1;
+					tmpStr = qString.Substring(gtIdx+1,charCount);
 				}
 				if(ltIdx > 0)
 					if(validateData(ref tmpStr))
-						symArr.PriceChange = Convert.ToDouble(tmpStr,
+						symbolObject.PriceChange = Convert.ToDouble(tmpStr,
 							System.Globalization.CultureInfo.InvariantCulture.NumberFormat);
 			}
 			else
 			{
 				if(blw != null)
 				{
-					blw.WriteLine(symArr.TickerSymbol);
+					blw.WriteLine(symbolObject.TickerSymbol);
 				}
 				else
 				{
-					this.blackLstThread.Add(symArr.TickerSymbol);
+					this.blackLstThread.Add(symbolObject.TickerSymbol);
 				}
 				
 				return foundToken;
@@ -742,7 +742,7 @@ namespace WebQueryApp
 					{
 						if(validateData(ref tmpStr))
 						{
-							symArr.NetMargin = Convert.ToDouble(tmpStr,
+							symbolObject.NetMargin = Convert.ToDouble(tmpStr,
 								System.Globalization.CultureInfo.InvariantCulture.NumberFormat);
 							string returnOnAsst = "Return on Equity";
 							foundToken = qString.IndexOf(returnOnAsst,0);
@@ -753,7 +753,7 @@ namespace WebQueryApp
 								{
 									if(validateData(ref tmpStr))
 									{
-										symArr.ReturnOnAssets = Convert.ToDouble(tmpStr,
+										symbolObject.ReturnOnAssets = Convert.ToDouble(tmpStr,
 											System.Globalization.CultureInfo.InvariantCulture.NumberFormat);
 										string peRatio = "Earnings/Share";
 										foundToken = qString.IndexOf(peRatio,foundToken);
@@ -764,7 +764,7 @@ namespace WebQueryApp
 												tmpStr = sTmp;
 											if(sTmp != null && validateData(ref tmpStr))
 											{
-												symArr.PEProForma = symArr.SharePrice / 
+												symbolObject.PEProForma = symbolObject.SharePrice / 
 													Convert.ToDouble(tmpStr,
 													System.Globalization.CultureInfo.InvariantCulture.NumberFormat);
 												string bookValue = "Book Value/Share";
@@ -776,7 +776,7 @@ namespace WebQueryApp
 													{
 														if(validateData(ref tmpStr))
 														{
-															symArr.PriceToBook = symArr.SharePrice /
+															symbolObject.PriceToBook = symbolObject.SharePrice /
 																Convert.ToDouble(tmpStr,
 																System.Globalization.CultureInfo.InvariantCulture.NumberFormat);
 															string dividends = "Dividend Yield";
@@ -790,29 +790,29 @@ namespace WebQueryApp
 																		tmpStr = "0.0";
 																	if(validateData(ref tmpStr))
 																	{
-																		symArr.Dividends = 
+																		symbolObject.Dividends = 
 																			Convert.ToDouble(tmpStr,
 																			System.Globalization.CultureInfo.InvariantCulture.NumberFormat);
-																		tmpStr = this.extractKeyRatio(symArr,"Quick Ratio");
+																		tmpStr = this.extractKeyRatio(symbolObject,"Quick Ratio");
 																		if(tmpStr != null)
 																		{
 																			if (tmpStr == "NA")
 																			{
-																				symArr.QRatioNA = true;
+																				symbolObject.QRatioNA = true;
 																			}
 																			else
 																			{
-																				symArr.QRatioNA = false;
+																				symbolObject.QRatioNA = false;
 																				if(validateData(ref tmpStr))
 																				{
-																					symArr.QuickRatio = 
+																					symbolObject.QuickRatio = 
 																						Convert.ToDouble(tmpStr,
 																						System.Globalization.CultureInfo.InvariantCulture.NumberFormat);
 																				}
 																				else
 																				{
 																					Console.WriteLine("QuickRatio ({0}) for symbol ({1}) was invalid!", 
-																						symArr.QuickRatio,symArr.TickerSymbol);
+																						symbolObject.QuickRatio,symbolObject.TickerSymbol);
 																					foundToken = -1;
 																				}
 																			}
@@ -822,13 +822,13 @@ namespace WebQueryApp
 																			foundToken = -1;
 																			if(blw != null)
 																			{
-																				blw.WriteLine(symArr.TickerSymbol);
+																				blw.WriteLine(symbolObject.TickerSymbol);
 																			}
 																			else
 																			{
-																				this.blackLstThread.Add(symArr.TickerSymbol);
+																				this.blackLstThread.Add(symbolObject.TickerSymbol);
 																			}
-																			Console.WriteLine("symbol ({0}), Quick Ratio was not found! ", symArr.TickerSymbol);
+																			Console.WriteLine("symbol ({0}), Quick Ratio was not found! ", symbolObject.TickerSymbol);
 																		}
 																	}
 																	else
@@ -846,7 +846,7 @@ namespace WebQueryApp
 														{
 															foundToken = -1;
 															Console.WriteLine("Price-to-Book ({0}) for symbol ({1}) was invalid!", 
-																symArr.PriceToBook,symArr.TickerSymbol);
+																symbolObject.PriceToBook,symbolObject.TickerSymbol);
 														}
 													}
 												}
@@ -854,40 +854,40 @@ namespace WebQueryApp
 												{
 													if(blw != null)
 													{
-														blw.WriteLine(symArr.TickerSymbol);
+														blw.WriteLine(symbolObject.TickerSymbol);
 													}
 													else
 													{
-														this.blackLstThread.Add(symArr.TickerSymbol);
+														this.blackLstThread.Add(symbolObject.TickerSymbol);
 													}
-													Console.WriteLine("symbol ({0}), Price-to-Book was not found! ", symArr.TickerSymbol);
+													Console.WriteLine("symbol ({0}), Price-to-Book was not found! ", symbolObject.TickerSymbol);
 												}
 											}
 											else
 											{
 												foundToken = -1;
 												Console.WriteLine("PE Pro Forma ({0}) for symbol ({1}) was invalid!", 
-													symArr.PEProForma,symArr.TickerSymbol);
+													symbolObject.PEProForma,symbolObject.TickerSymbol);
 											}
 										}
 										else
 										{
 											if(blw != null)
 											{
-												blw.WriteLine(symArr.TickerSymbol);
+												blw.WriteLine(symbolObject.TickerSymbol);
 											}
 											else
 											{
-												this.blackLstThread.Add(symArr.TickerSymbol);
+												this.blackLstThread.Add(symbolObject.TickerSymbol);
 											}
-											Console.WriteLine("symbol ({0}), PE Pro Forma was not found! ", symArr.TickerSymbol);
+											Console.WriteLine("symbol ({0}), PE Pro Forma was not found! ", symbolObject.TickerSymbol);
 										}
 									}
 									else
 									{
 										foundToken = -1;
 										Console.WriteLine("Return on Asset ({0}) for symbol ({1}) was invalid!", 
-											symArr.ReturnOnAssets,symArr.TickerSymbol);
+											symbolObject.ReturnOnAssets,symbolObject.TickerSymbol);
 									}
 								}
 							}
@@ -895,20 +895,20 @@ namespace WebQueryApp
 							{
 								if(blw != null)
 								{
-									blw.WriteLine(symArr.TickerSymbol);
+									blw.WriteLine(symbolObject.TickerSymbol);
 								}
 								else
 								{
-									this.blackLstThread.Add(symArr.TickerSymbol);
+									this.blackLstThread.Add(symbolObject.TickerSymbol);
 								}
-								Console.WriteLine("symbol ({0}), Return on Asset was not found! ", symArr.TickerSymbol);
+								Console.WriteLine("symbol ({0}), Return on Asset was not found! ", symbolObject.TickerSymbol);
 							}
 						}
 						else
 						{
 							foundToken = -1;
 							Console.WriteLine("Net Margin ({0}) for symbol ({1}) was invalid!", 
-								symArr.NetMargin,symArr.TickerSymbol);
+								symbolObject.NetMargin,symbolObject.TickerSymbol);
 						}
 					}
 				}
@@ -918,20 +918,20 @@ namespace WebQueryApp
 
 				if(blw != null)
 				{
-					blw.WriteLine(symArr.TickerSymbol);
+					blw.WriteLine(symbolObject.TickerSymbol);
 				}
 				else
 				{
-					this.blackLstThread.Add(symArr.TickerSymbol);
+					this.blackLstThread.Add(symbolObject.TickerSymbol);
 				}
-				Console.WriteLine("symbol ({0}), Net margin was not found! ", symArr.TickerSymbol);
+				Console.WriteLine("symbol ({0}), Net margin was not found! ", symbolObject.TickerSymbol);
 			}
 			return foundToken;
 		}
 
 		private string getSharePrice(string qString, int foundT)
 		{
-			int contractor = 0;
+			int charCount = 0;
 			char gtoken = '>';
 			string ltstr = "</span>";
 			int gtIdx, ltIdx = 0;
@@ -945,8 +945,8 @@ namespace WebQueryApp
 				}
 				if(qString[gtIdx] == gtoken)
 				{
-					contractor = ltIdx - gtIdx - 1;
-					return qString.Substring(gtIdx+1,contractor);
+					charCount = ltIdx - gtIdx - 1;
+					return qString.Substring(gtIdx+1,charCount);
 				}
 			}
 			return null;
@@ -954,7 +954,7 @@ namespace WebQueryApp
 
 		private string getFundmtlData(string qString, int foundT)
 		{
-			int contractor = 0;
+			int charCount = 0;
 			int spIdx;
 			string sptoken = "<span >";
 			int sptokenLen = 7;
@@ -975,8 +975,8 @@ namespace WebQueryApp
 				if(ltIdx > 0)
 				{
 					spIdx1 = spIdx+sptokenLen;
-					contractor = ltIdx - spIdx1;
-					String ck = qString.Substring(spIdx1,contractor);
+					charCount = ltIdx - spIdx1;
+					String ck = qString.Substring(spIdx1,charCount);
 					ck = ck.Trim();
 					if (ck[ck.Length-1] == '%')
 					{

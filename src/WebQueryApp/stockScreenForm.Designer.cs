@@ -45,8 +45,8 @@ namespace WebQueryApp
              
             for(int i =0; i <= (sq.watchListArr.Count-1); i++)
              {
-              string tiker = (string)sq.watchListArr[i];
-              Stock stk1 = new Stock(tiker, "");
+              string ticker = (string)sq.watchListArr[i];
+              Stock stk1 = new Stock(ticker, "");
               int j = sq.symbolArr.IndexOf(stk1);
               Stock stk2 = (Stock)sq.symbolArr[j];
               

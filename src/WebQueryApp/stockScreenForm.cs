@@ -623,8 +623,8 @@ namespace WebQueryApp
             
             // Only the ticker is given when the Stock is built, with an empty company name, so
             // symbolArr.IndexOf must match on ticker alone for this lookup to work.
-            Stock stEtf = new Stock(ts, "");
-          	i = sq.symbolArr.IndexOf(stEtf);
+            Stock stk = new Stock(ts, "");
+          	i = sq.symbolArr.IndexOf(stk);
           	stock = (Stock)sq.symbolArr[i];
           	
             if (stock != null)
