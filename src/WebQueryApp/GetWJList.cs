@@ -76,14 +76,13 @@ namespace WebQueryApp
 			sURLContent = this.sq.captureUrl(myUrl);
 
 			string searchSkey = "symbol=";
-			// Length of "symbol=", so the symbol starts right after the key.
-			int skeyLength = 7;
+			// The symbol starts right after the key.
+			int skeyLength = searchSkey.Length;
 			string myCoName, mySymbol;
 			int charCount = 0, sIndex = 0;
 			char quote = '"', gtkar = '>', ltkar = '<';
 			string pattern = "&amp;";
-			// Length of "&amp;".
-			int pattLength = 5;
+			int pattLength = pattern.Length;
 			int lastEnd = 0;
 			int nextIndex,endIndex,gtPos;
 

@@ -471,7 +471,7 @@ namespace WebQueryApp
 					if (symbolObject.CoName == "")
 					{
 						string coNm = "class=\"cn\" title=\"";
-						int cnBndLen = 18;
+						int cnBndLen = coNm.Length;
 						string cntoken = "\">";
 						int cnLen = 0;
 						int cnidx = 0, endidx = 0;
@@ -957,7 +957,7 @@ namespace WebQueryApp
 			int charCount = 0;
 			int spIdx;
 			string sptoken = "<span >";
-			int sptokenLen = 7;
+			int sptokenLen = sptoken.Length;
 			string spstr = "<span>";
 			string ltstr = "</span>";
 			int spIdx1, ltIdx = 0;
@@ -966,7 +966,7 @@ namespace WebQueryApp
 			{
 				spIdx1 = qString.IndexOf(spstr,foundT);
 				if(spIdx1 > 0)
-					sptokenLen = 6;
+					sptokenLen = spstr.Length;
 			}
 			spIdx = spIdx1;
 			if(spIdx > 0)
