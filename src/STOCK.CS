@@ -64,7 +64,7 @@ public class Stock :IComparable
 
 	public override int GetHashCode()
 	{
-		return ((int)(tSymbol[0]));
+		return tSymbol[0];
 	}
 
 	public bool Interested {

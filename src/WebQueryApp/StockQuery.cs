@@ -23,7 +23,7 @@ namespace WebQueryApp
 		public volatile bool updated;
 		public volatile float returnOnAsstLmt = 5.0f;
 		public volatile float peLmt = 18;
-		public volatile float priceToBkLmt = (float)3.5;
+		public volatile float priceToBkLmt = 3.5f;
 		public volatile float quickRatioLmt = 1.0f;
 		public volatile float netMarginLmt = 5.0f;
 		public ArrayList symbolArr = new ArrayList();
@@ -160,8 +160,8 @@ namespace WebQueryApp
 						String inpLine = sr.ReadLine();
 						String[] watchFields = inpLine.Split(',');
 						sq.symbolArr.Add(new Stock(watchFields[0],watchFields[1], 
-							(double)(float)Convert.ToDouble(watchFields[2]), 
-							(double)(float)Convert.ToDouble(watchFields[3]),
+							(float)Convert.ToDouble(watchFields[2]), 
+							(float)Convert.ToDouble(watchFields[3]),
 							true,true,true));
 						symbolArrCpy.Add(watchFields[0]);
 						sq.watchListArr.Add(watchFields[0]);
@@ -671,7 +671,7 @@ namespace WebQueryApp
 		private int captureFundamentals(string qString, Stock symbolObject, StreamWriter blw)
 		{
 			string tmpStr;
-			int foundToken = 0, symLen = 0;
+			int foundToken = 0;
 
 			string sharePrice = "class=\"lp\"";
 			foundToken = qString.IndexOf(sharePrice,foundToken);
@@ -1004,8 +1004,7 @@ namespace WebQueryApp
 					foundToken = resString.IndexOf("Quick Ratio", foundToken);
 					if(foundToken > 0)
 					{
-						string tmpStr = this.getFundmtlData(resString,foundToken);
-						return tmpStr;
+						return this.getFundmtlData(resString,foundToken);
 					}
 				}
 				else 
